@@ -1,4 +1,3 @@
-using SyneZo.Core.Json;
 
 namespace SyneZo.Remote.Models
 {
