@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 
 namespace SyneZo.Remote
@@ -49,7 +50,7 @@ namespace SyneZo.Remote
         };
 
         // 缓存生成的查表
-        private static readonly Dictionary<CRCStandard, ulong[]> LookupTables = new Dictionary<CRCStandard, ulong[]>();
+        private static readonly ConcurrentDictionary<CRCStandard, ulong[]> LookupTables = new ConcurrentDictionary<CRCStandard, ulong[]>();
 
         /// <summary>
         /// Mirrors the low bitCount bits and drops higher bits; e.g. Reflect(0x01, 8) = 0x80.
