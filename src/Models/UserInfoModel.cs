@@ -1,4 +1,3 @@
-
 namespace SyneZo.Remote.Models
 {
     /// <summary>
